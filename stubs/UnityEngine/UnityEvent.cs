@@ -1,0 +1,20 @@
+// Stand-in for the Unity engine's UnityEvent: listeners called in the order added.
+using System.Collections.Generic;
+
+namespace UnityEngine.Events
+{
+    public class UnityEvent
+    {
+        readonly List<UnityAction> listeners = new List<UnityAction>();
+
+        public void AddListener(UnityAction call)
+        {
+            listeners.Add(call);
+        }
+
+        public void Invoke()
+        {
+            listeners.ForEach(call => call());
+        }
+    }
+}
