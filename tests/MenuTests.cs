@@ -14,6 +14,14 @@ public class MenuTests : SceneTest
         return Find<mainmenuscript>();
     }
 
+    static mainmenuscript OpenCarSelection(int coins)
+    {
+        PlayerPrefs.SetInt("economy", coins);
+        mainmenuscript menu = Open();
+        menu.canvas_switch(menu.menu3);
+        return menu;
+    }
+
     [Fact]
     public void M1_MenuOpensWithAdsAnalyticsAndFirstTrackCompleted()
     {
@@ -136,8 +144,7 @@ public class MenuTests : SceneTest
     [Fact]
     public void M7_BuggySwitchChoosesTheVehicleAndShowsItSelected()
     {
-        mainmenuscript menu = Open();
-        menu.canvas_switch(menu.menu3);
+        mainmenuscript menu = OpenCarSelection(0);
         menu.buggy_switch(menu.car3);
         Assert.Equal("Sportscar_3", Shared_Data_info.Shared_Data.playervehicle);
         Assert.True(menu.car3.activeSelf);
@@ -151,9 +158,7 @@ public class MenuTests : SceneTest
     [Fact]
     public void M8_BuyingACarSpendsItsPriceAndShowsItsButton()
     {
-        PlayerPrefs.SetInt("economy", 2500);
-        mainmenuscript menu = Open();
-        menu.canvas_switch(menu.menu3);
+        mainmenuscript menu = OpenCarSelection(2500);
         menu.locked_car_en(0);
         Assert.True(menu.buycar.activeSelf);
         Assert.False(menu.objs.activeSelf);
@@ -171,9 +176,7 @@ public class MenuTests : SceneTest
     [Fact]
     public void M8_TooFewCoinsShowsLockedCarUntilClosed()
     {
-        PlayerPrefs.SetInt("economy", int.Parse(Scenes.car2Price) - 1);
-        mainmenuscript menu = Open();
-        menu.canvas_switch(menu.menu3);
+        mainmenuscript menu = OpenCarSelection(int.Parse(Scenes.car2Price) - 1);
         menu.locked_car_en(0);
         Assert.True(menu.Locked_car.activeSelf);
         Assert.False(menu.buycar.activeSelf);
@@ -185,9 +188,7 @@ public class MenuTests : SceneTest
     [Fact]
     public void M8_SecondCarDialogClosesUnpaidAndUnlockFlagOpensEveryCar()
     {
-        PlayerPrefs.SetInt("economy", 5000);
-        mainmenuscript menu = Open();
-        menu.canvas_switch(menu.menu3);
+        mainmenuscript menu = OpenCarSelection(5000);
         menu.locked_car_en(1);
         Assert.True(menu.buycar1.activeSelf);
         menu.locked_buy_dis();
