@@ -625,6 +625,9 @@ public class RaceUI : MonoBehaviour
                     }
                 }
 
+                if (!raceStandings[i].inRacePos)
+                    continue;
+
                 //Highlight player text
                 if (player == RankManager.instance.racerRanks[i].racer.GetComponent<Statistics>())
                 {
@@ -814,7 +817,7 @@ public class RaceUI : MonoBehaviour
     }
 
     /// <summary>
-    /// Raises the overlay alpha from 0 by speed per second and loads "MainMenu" in the frame alpha
+    /// Raises the overlay alpha from 0 by speed per second and loads scene in the frame alpha
     /// reaches 1. Exit passes fadeSpeed * 2, so with the defaults the fade takes about 1 second.
     /// </summary>
     public IEnumerator ScreenFadeIn(float speed, string scene)
@@ -833,7 +836,7 @@ public class RaceUI : MonoBehaviour
             // ends.
             if(col.a>=1f)
             {
-                SceneManager.LoadScene("MainMenu");
+                SceneManager.LoadScene(scene);
             }
         }
     }
@@ -900,7 +903,7 @@ public class RaceUI : MonoBehaviour
         }
         else
         {
-            SceneManager.LoadScene("MainMenu");
+            SceneManager.LoadScene(menuScene);
         }
     }
 

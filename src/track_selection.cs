@@ -17,8 +17,9 @@ public class track_selection : MonoBehaviour {
     public void OnEnable()
     {
         // Runs each time the card is shown, so the last card enabled wins. Selection and saved
-        // counts apply only when the track index is at or below the completed count.
-        if (track <= PlayerPrefs.GetInt("track_completed") || Lock.activeInHierarchy)
+        // counts apply only when the track index is at or below the completed count, or its lock
+        // is hidden.
+        if (track <= PlayerPrefs.GetInt("track_completed") || !Lock.activeInHierarchy)
         {
             Shared_Data_info.Shared_Data.level = track;
             PlayerPrefs.SetInt("Opponents",Opponents);

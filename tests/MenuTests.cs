@@ -113,6 +113,8 @@ public class MenuTests : SceneTest
         track_selection last = menu.Track[9].GetComponent<track_selection>();
         Assert.True(last.Lock.activeSelf);
         Assert.Equal(Scenes.opponents[9].ToString(), last.opponent_.text);
+        Assert.Equal(1, Shared_Data_info.Shared_Data.level);
+        Assert.Equal(Scenes.laps[0], PlayerPrefs.GetInt("Laps"));
     }
 
     [Fact]

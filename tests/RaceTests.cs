@@ -114,6 +114,7 @@ public class RaceTests : SceneTest
     {
         RaceUI ui = StartRace();
         Racer("Opponent 2").checkpoint = 1;
+        ui.raceStandings[2].inRacePos = null;
         Frames(1);
         Assert.Equal("1.  Opponent 2", ui.raceStandings[0].inRacePos.text);
         Assert.Equal("2.  Player", ui.raceStandings[1].inRacePos.text);
