@@ -33,14 +33,8 @@ namespace UnityEngine
         /// <summary>Registers the builder of a scene; the order of the calls is the build order.</summary>
         public static void AddScene(string name, System.Action build)
         {
-            int index = scenes.IndexOf(name);
-            if (index < 0)
-            {
-                scenes.Add(name);
-                builders.Add(build);
-            }
-            else
-                builders[index] = build;
+            scenes.Add(name);
+            builders.Add(build);
         }
 
         /// <summary>Destroys every object of the scene loaded, then builds the named one and wakes it.</summary>
