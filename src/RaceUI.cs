@@ -50,8 +50,8 @@ public class RaceUI : MonoBehaviour
     public GameObject Fail_RESTART;
     public GameObject Fail_RESTART1;
     public Text timers;
-    int check;
-    int check1;
+    int rewardPaid;
+    int winShown;
 
 
 
@@ -660,31 +660,31 @@ public class RaceUI : MonoBehaviour
                 // be 1, 2 or 3; ranks are compared as strings.
                 if (RankManager.instance.racerRanks[i].racer.name.ToString() == "Player" && (RankManager.instance.racerRanks[i].racer.GetComponent<Statistics>().rank.ToString() == "1" || RankManager.instance.racerRanks[i].racer.GetComponent<Statistics>().rank.ToString() == "2" || RankManager.instance.racerRanks[i].racer.GetComponent<Statistics>().rank.ToString() == "3"))
                 {
-                    // This method runs every frame once the race is complete, so check makes the
+                    // This method runs every frame once the race is complete, so rewardPaid makes the
                     // cash reward and its save happen only once per scene load.
-                    if (check == 0)
+                    if (rewardPaid == 0)
                     {
-                        check = 1;
-                        check1 = 1;
+                        rewardPaid = 1;
+                        winShown = 1;
                         if (RankManager.instance.racerRanks[i].racer.GetComponent<Statistics>().rank.ToString() == "1")
                         {
                             // Payouts add to the stored "economy" total: 1000 for first, 750 for
                             // second, 500 for third.
                             PlayerPrefs.SetInt("economy", PlayerPrefs.GetInt("economy") + 1000);
                             fail_success.text = "You Won 1000$";
-                            check1 = 1;
+                            winShown = 1;
                         }
                         else if (RankManager.instance.racerRanks[i].racer.GetComponent<Statistics>().rank.ToString() == "2")
                         {
                             PlayerPrefs.SetInt("economy", PlayerPrefs.GetInt("economy") + 750);
                             fail_success.text = "You Won 750$";
-                            check1 = 1;
+                            winShown = 1;
                         }
                         else if (RankManager.instance.racerRanks[i].racer.GetComponent<Statistics>().rank.ToString() == "3")
                         {
                             PlayerPrefs.SetInt("economy", PlayerPrefs.GetInt("economy") + 500);
                             fail_success.text = "You Won 500$";
-                            check1 = 1;
+                            winShown = 1;
                         }
                         Fail_next.SetActive(true);
                         Fail_RESTART.SetActive(false);
@@ -697,8 +697,8 @@ public class RaceUI : MonoBehaviour
                 else
                 {
                     // Every other row sets "You Lost", but only while no reward has been paid;
-                    // once check1 is set the win text and buttons stay.
-                    if (check == 0 && check1 == 0)
+                    // once winShown is set the win text and buttons stay.
+                    if (rewardPaid == 0 && winShown == 0)
                     {
                         fail_success.text = "You Lost";
                         Fail_next.SetActive(false);
