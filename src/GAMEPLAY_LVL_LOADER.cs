@@ -7,10 +7,10 @@ public class GAMEPLAY_LVL_LOADER : MonoBehaviour
     public GameObject event_system;
 
     void Start(){
-        StartCoroutine(WaitAndPrint(7.0f));
+        StartCoroutine(EnableEventSystemAfter(7.0f));
     }
 
-    IEnumerator WaitAndPrint(float waitTime){
+    IEnumerator EnableEventSystemAfter(float waitTime){
         // Uses scaled time, so a zero Time.timeScale delays this indefinitely.
         yield return new WaitForSeconds(waitTime);
         event_system.SetActive(true);

@@ -11,7 +11,7 @@ public class imageloader : MonoBehaviour {
 
 
 
-	IEnumerator Example()
+	IEnumerator LoadAfterDelay()
 	{
 		yield return new WaitForSeconds(LoadDelay);
 
@@ -27,7 +27,7 @@ public class imageloader : MonoBehaviour {
 	{
 		// WaitForSeconds uses scaled time, so at timeScale 0 the wait would never end.
 		Time.timeScale = 1.0f;
-		StartCoroutine(Example());
+		StartCoroutine(LoadAfterDelay());
 	}
 	
 	// Update is called once per frame
