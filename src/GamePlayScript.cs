@@ -5,7 +5,6 @@ using UnityEngine.UI;
 public class GamePlayScript : MonoBehaviour
 {
     public GameObject rateus;
-    public GamePlayScript() { }
 
     public static string PACKAGE_NAME = "com.sollatra.offroad.buggy.car.racing";
 

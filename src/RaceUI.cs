@@ -252,7 +252,7 @@ public class RaceUI : MonoBehaviour
 
         if (wrongwayText)
         {
-            if (player.GetComponent<Statistics>().goingWrongway)
+            if (player.goingWrongway)
             {
                 wrongwayText.text = "Wrong Way!";
             }
@@ -267,7 +267,7 @@ public class RaceUI : MonoBehaviour
     {
         if (rank)
         {
-            rank.text = "Pos " + player.GetComponent<Statistics>().rank + "/" + RankManager.instance.currentRacers;
+            rank.text = "Pos " + player.rank + "/" + RankManager.instance.currentRacers;
         }
 
         if (lap)
@@ -309,7 +309,7 @@ public class RaceUI : MonoBehaviour
 
         if (wrongwayText)
         {
-            if (player.GetComponent<Statistics>().goingWrongway)
+            if (player.goingWrongway)
             {
                 wrongwayText.text = "Wrong Way!";
             }
@@ -324,7 +324,7 @@ public class RaceUI : MonoBehaviour
     {
         if (rank)
         {
-            rank.text = "Pos " + player.GetComponent<Statistics>().rank + "/" + RankManager.instance.currentRacers;
+            rank.text = "Pos " + player.rank + "/" + RankManager.instance.currentRacers;
         }
 
         if (lap)
@@ -356,7 +356,7 @@ public class RaceUI : MonoBehaviour
 
         if (wrongwayText)
         {
-            if (player.GetComponent<Statistics>().goingWrongway)
+            if (player.goingWrongway)
             {
                 wrongwayText.text = "Wrong Way!";
             }
@@ -371,7 +371,7 @@ public class RaceUI : MonoBehaviour
     {
         if (rank)
         {
-            rank.text = "Pos " + player.GetComponent<Statistics>().rank + "/" + RankManager.instance.currentRacers;
+            rank.text = "Pos " + player.rank + "/" + RankManager.instance.currentRacers;
         }
 
         if (lap)
@@ -413,7 +413,7 @@ public class RaceUI : MonoBehaviour
 
         if (wrongwayText)
         {
-            if (player.GetComponent<Statistics>().goingWrongway)
+            if (player.goingWrongway)
             {
                 wrongwayText.text = "Wrong Way!";
             }
@@ -655,10 +655,10 @@ public class RaceUI : MonoBehaviour
                 //update position
                 if (RankManager.instance.racerRanks[i].racer.GetComponent<Statistics>())
                     raceStandings[i].pos.text = RankManager.instance.racerRanks[i].racer.GetComponent<Statistics>().rank.ToString();
-                Debug.Log("Racer rank : " + RankManager.instance.racerRanks[i].racer.name.ToString() + "______" + RankManager.instance.racerRanks[i].racer.GetComponent<Statistics>().rank.ToString());
+                Debug.Log("Racer rank : " + RankManager.instance.racerRanks[i].racer.name + "______" + RankManager.instance.racerRanks[i].racer.GetComponent<Statistics>().rank.ToString());
                 // A reward needs the racer GameObject to be named exactly "Player" and its rank to
                 // be 1, 2 or 3; ranks are compared as strings.
-                if (RankManager.instance.racerRanks[i].racer.name.ToString() == "Player" && (RankManager.instance.racerRanks[i].racer.GetComponent<Statistics>().rank.ToString() == "1" || RankManager.instance.racerRanks[i].racer.GetComponent<Statistics>().rank.ToString() == "2" || RankManager.instance.racerRanks[i].racer.GetComponent<Statistics>().rank.ToString() == "3"))
+                if (RankManager.instance.racerRanks[i].racer.name == "Player" && (RankManager.instance.racerRanks[i].racer.GetComponent<Statistics>().rank.ToString() == "1" || RankManager.instance.racerRanks[i].racer.GetComponent<Statistics>().rank.ToString() == "2" || RankManager.instance.racerRanks[i].racer.GetComponent<Statistics>().rank.ToString() == "3"))
                 {
                     // This method runs every frame once the race is complete, so rewardPaid makes the
                     // cash reward and its save happen only once per scene load.
@@ -706,7 +706,7 @@ public class RaceUI : MonoBehaviour
                         Fail_RESTART1.SetActive(false);
                     }
                 }
-                    //update racier name
+                    //update racer name
                     if (RaceManager.instance._raceType != RaceManager.RaceType.SpeedTrap)   //not a speedtrap race
                     {
                         raceStandings[i].name.text = RankManager.instance.racerRanks[i].racer.name;
