@@ -4,7 +4,7 @@ using Xunit;
 // The engine's state is static, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>The main menu's jobs (M1 to M12) through the MainMenu scene as Scenes builds it.</summary>
+/// <summary>The main menu's jobs through the MainMenu scene as Scenes builds it.</summary>
 public class MenuTests : SceneTest
 {
     static mainmenuscript Open()
@@ -23,7 +23,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void M1_MenuOpensWithAdsAnalyticsAndFirstTrackCompleted()
+    public void MenuOpensWithAdsAnalyticsAndFirstTrackCompleted()
     {
         mainmenuscript menu = Open();
         Assert.True(MoPubAds.bannerShown);
@@ -35,7 +35,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void M1_LaterLaunchKeepsProgressAndReturnFromRaceOpensLevelSelectionOnce()
+    public void LaterLaunchKeepsProgressAndReturnFromRaceOpensLevelSelectionOnce()
     {
         PlayerPrefs.SetInt("track_completed", 4);
         Shared_Data_info.Shared_Data.car_sel = 1;
@@ -48,7 +48,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void M2_CanvasSwitchShowsOnlyThePanelAndSendsItsAdAndView()
+    public void CanvasSwitchShowsOnlyThePanelAndSendsItsAdAndView()
     {
         mainmenuscript menu = Open();
         menu.store_();
@@ -67,7 +67,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void M3_BackKeyShowsExitDialogThatClosesOrQuits()
+    public void BackKeyShowsExitDialogThatClosesOrQuits()
     {
         mainmenuscript menu = Open();
         Host.keys.Add("escape");
@@ -83,7 +83,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void M4_TrackSwitchWrapsBothWays()
+    public void TrackSwitchWrapsBothWays()
     {
         mainmenuscript menu = Open();
         menu.track_switch(-1);
@@ -97,7 +97,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void M5_ShownCardSavesItsRaceAndLockShowsOnlyAboveCompleted()
+    public void ShownCardSavesItsRaceAndLockShowsOnlyAboveCompleted()
     {
         mainmenuscript menu = Open();
         menu.canvas_switch(menu.menu2);
@@ -118,7 +118,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void M5_UnlockFlagHidesTheLockOverlay()
+    public void UnlockFlagHidesTheLockOverlay()
     {
         PlayerPrefs.SetInt("ULVL", 1);
         mainmenuscript menu = Open();
@@ -128,7 +128,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void M6_LockedPanelClosesBackOrOpensStore()
+    public void LockedPanelClosesBackOrOpensStore()
     {
         mainmenuscript menu = Open();
         menu.canvas_switch(menu.menu2);
@@ -144,7 +144,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void M7_BuggySwitchChoosesTheVehicleAndShowsItSelected()
+    public void BuggySwitchChoosesTheVehicleAndShowsItSelected()
     {
         mainmenuscript menu = OpenCarSelection(0);
         menu.buggy_switch(menu.car3);
@@ -158,7 +158,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void M8_BuyingACarSpendsItsPriceAndShowsItsButton()
+    public void BuyingACarSpendsItsPriceAndShowsItsButton()
     {
         mainmenuscript menu = OpenCarSelection(2500);
         menu.locked_car_en(0);
@@ -176,7 +176,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void M8_TooFewCoinsShowsLockedCarUntilClosed()
+    public void TooFewCoinsShowsLockedCarUntilClosed()
     {
         mainmenuscript menu = OpenCarSelection(int.Parse(Scenes.car2Price) - 1);
         menu.locked_car_en(0);
@@ -188,7 +188,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void M8_SecondCarDialogClosesUnpaidAndUnlockFlagOpensEveryCar()
+    public void SecondCarDialogClosesUnpaidAndUnlockFlagOpensEveryCar()
     {
         mainmenuscript menu = OpenCarSelection(5000);
         menu.locked_car_en(1);
@@ -202,7 +202,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void M9_CoinsLabelShowsEconomy()
+    public void CoinsLabelShowsEconomy()
     {
         PlayerPrefs.SetInt("economy", 1500);
         Open();
@@ -210,7 +210,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void M10_PlayShowsLoadingThenLoadsGamePlayAfterOneSecond()
+    public void PlayShowsLoadingThenLoadsGamePlayAfterOneSecond()
     {
         mainmenuscript menu = Open();
         Time.timeScale = 0f;
@@ -227,7 +227,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void M10_OtherLoadDelayOnlyHidesTheLoadingScreen()
+    public void OtherLoadDelayOnlyHidesTheLoadingScreen()
     {
         mainmenuscript menu = Open();
         menu.Loadingcanvas.GetComponent<imageloader>().LoadDelay = 2f;
@@ -238,14 +238,14 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void M11_MoreGamesOpensTheStoreSearch()
+    public void MoreGamesOpensTheStoreSearch()
     {
         Open().moreapp_link();
         Assert.StartsWith("market://search?q=", Host.lastURL);
     }
 
     [Fact]
-    public void M12_LoaderSwapsObjectSets()
+    public void LoaderSwapsObjectSets()
     {
         Open();
         level_object_loader loader = Find<level_object_loader>();

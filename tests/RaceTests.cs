@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The race's jobs (G1 to G10) through the GamePlay scene as Scenes builds it.</summary>
+/// <summary>The race's jobs through the GamePlay scene as Scenes builds it.</summary>
 public class RaceTests : SceneTest
 {
     static RaceUI StartRace(int opponents = 3, int laps = 2)
@@ -27,7 +27,7 @@ public class RaceTests : SceneTest
     }
 
     [Fact]
-    public void G1_RaceOpensWithTheMenusChoicesSlowTimeAndLateInput()
+    public void RaceOpensWithTheMenusChoicesSlowTimeAndLateInput()
     {
         MoPubAds.bannerShown = true;
         Shared_Data_info.Shared_Data.playervehicle = "Sportscar_2";
@@ -49,7 +49,7 @@ public class RaceTests : SceneTest
     }
 
     [Fact]
-    public void G2_CircuitHudShowsRankLapTimesAndLeaderTime()
+    public void CircuitHudShowsRankLapTimesAndLeaderTime()
     {
         RaceUI ui = StartRace();
         Racer("Player").checkpoint = 4;
@@ -71,7 +71,7 @@ public class RaceTests : SceneTest
     [InlineData(RaceManager.RaceType.TimeTrial, "Lap 1", "Current 00:00:")]
     [InlineData(RaceManager.RaceType.Checkpoints, "CP 1/4", "Time : 00:00:")]
     [InlineData(RaceManager.RaceType.Elimination, "Lap 1/2", "Time : 00:05:00")]
-    public void G2_EachRaceTypeHasItsHud(RaceManager.RaceType type, string lap, string time)
+    public void EachRaceTypeHasItsHud(RaceManager.RaceType type, string lap, string time)
     {
         RaceUI ui = StartRace();
         RaceManager.instance._raceType = type;
@@ -84,7 +84,7 @@ public class RaceTests : SceneTest
     }
 
     [Fact]
-    public void G3_VehicleHudFollowsThePlayersCar()
+    public void VehicleHudFollowsThePlayersCar()
     {
         RaceUI ui = StartRace();
         Car_Controller car = GameObject.Find("Player").GetComponent<Car_Controller>();
@@ -100,7 +100,7 @@ public class RaceTests : SceneTest
     }
 
     [Fact]
-    public void G3_MotorbikeWinsAndNeedleStopsAtItsMaximum()
+    public void MotorbikeWinsAndNeedleStopsAtItsMaximum()
     {
         RaceUI ui = StartRace();
         GameObject.Find("Player").AddComponent<Motorbike_Controller>().currentSpeed = 300f;
@@ -110,7 +110,7 @@ public class RaceTests : SceneTest
     }
 
     [Fact]
-    public void G4_StandingsListTheRacersAndHighlightThePlayer()
+    public void StandingsListTheRacersAndHighlightThePlayer()
     {
         RaceUI ui = StartRace();
         Racer("Opponent 2").checkpoint = 1;
@@ -124,7 +124,7 @@ public class RaceTests : SceneTest
     }
 
     [Fact]
-    public void G4_SpeedTrapStandingsAddTopSpeed()
+    public void SpeedTrapStandingsAddTopSpeed()
     {
         RaceUI ui = StartRace();
         RaceManager.instance._raceType = RaceManager.RaceType.SpeedTrap;
@@ -134,7 +134,7 @@ public class RaceTests : SceneTest
     }
 
     [Fact]
-    public void G5_PauseButtonPausesAndHidesTheHudUntilResumed()
+    public void PauseButtonPausesAndHidesTheHudUntilResumed()
     {
         RaceUI ui = StartRace();
         GameObject hud = ui.currentSpeed.transform.parent.gameObject;
@@ -154,7 +154,7 @@ public class RaceTests : SceneTest
     }
 
     [Fact]
-    public void G6_WinningPaysOnceShowsResultsAndEndsTheRace()
+    public void WinningPaysOnceShowsResultsAndEndsTheRace()
     {
         PlayerPrefs.SetInt("economy", 200);
         PlayerPrefs.SetInt("track_completed", 3);
@@ -186,7 +186,7 @@ public class RaceTests : SceneTest
     [InlineData(2, "You Won 750$", 750)]
     [InlineData(3, "You Won 500$", 500)]
     [InlineData(4, "You Lost", 0)]
-    public void G6_PlaceDecidesTheReward(int place, string result, int coins)
+    public void PlaceDecidesTheReward(int place, string result, int coins)
     {
         RaceUI ui = StartRace();
         for (int i = 1; i < place; i++)
@@ -201,7 +201,7 @@ public class RaceTests : SceneTest
     }
 
     [Fact]
-    public void G6_EarlierTrackUnlocksNothing()
+    public void EarlierTrackUnlocksNothing()
     {
         PlayerPrefs.SetInt("track_completed", 3);
         Shared_Data_info.Shared_Data.level = 1;
@@ -212,7 +212,7 @@ public class RaceTests : SceneTest
     }
 
     [Fact]
-    public void G7_RatePromptOnEveryThirdRaceEnd()
+    public void RatePromptOnEveryThirdRaceEnd()
     {
         Shared_Data_info.Shared_Data.rateus = 1;
         for (int race = 2; race <= 3; race++)
@@ -231,7 +231,7 @@ public class RaceTests : SceneTest
     }
 
     [Fact]
-    public void G8_KnockoutThenReplayPanelWithProgress()
+    public void KnockoutThenReplayPanelWithProgress()
     {
         RaceUI ui = StartRace();
         RaceManager.instance.raceKO = true;
@@ -248,7 +248,7 @@ public class RaceTests : SceneTest
     }
 
     [Fact]
-    public void G8_CompletionBeatsPause()
+    public void CompletionBeatsPause()
     {
         RaceUI ui = StartRace();
         RaceManager.instance.racePaused = RaceManager.instance.raceCompleted = true;
@@ -258,7 +258,7 @@ public class RaceTests : SceneTest
     }
 
     [Fact]
-    public void G9_RaceMessagesQueueAndShowNewestFirst()
+    public void RaceMessagesQueueAndShowNewestFirst()
     {
         RaceUI ui = StartRace();
         Time.timeScale = 1f;
@@ -277,7 +277,7 @@ public class RaceTests : SceneTest
     }
 
     [Fact]
-    public void G10_RestartLeavesPauseShowsAnAdAndReloadsTheRace()
+    public void RestartLeavesPauseShowsAnAdAndReloadsTheRace()
     {
         RaceUI ui = StartRace();
         ui.PauseResume();
@@ -290,7 +290,7 @@ public class RaceTests : SceneTest
     }
 
     [Fact]
-    public void G10_Exit1ShowsAnAdAndExit2OpensTheLevelSelection()
+    public void Exit1ShowsAnAdAndExit2OpensTheLevelSelection()
     {
         StartRace().Exit1();
         Frames(2);
@@ -304,7 +304,7 @@ public class RaceTests : SceneTest
     }
 
     [Fact]
-    public void G10_ExitFadesInThenLoadsTheMenu()
+    public void ExitFadesInThenLoadsTheMenu()
     {
         RaceUI ui = StartRace();
         ui.PauseResume();
